@@ -16,7 +16,7 @@ namespace Visual_Studio_MRU_Editor
         /// <summary>
         /// Same order as the drop-down, so its selected index gives the edition.
         /// </summary>
-        private List<structVS_Version> Versiones = new List<structVS_Version>();
+        private List<structVS_Version> Versiones;
 
         public Form1()
         {
