@@ -360,6 +360,8 @@ namespace Visual_Studio_MRU_Editor
                 RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation,true);
                 string ValueName;
                 string RegValue;
+                List<structVS_MRU> _Restantes = new List<structVS_MRU>();
+                structVS_MRU _Restante;
                 // GetValueNames returns an array, so deleting values inside the loop does not
                 // disturb the iteration.
                 foreach (string str in rkey.GetValueNames())
@@ -370,13 +372,17 @@ namespace Visual_Studio_MRU_Editor
                     {
                         rkey.DeleteValue(ValueName);
                     }
+                    else
+                    {
+                        _Restante = new structVS_MRU();
+                        _Restante.ProjectPath = RegValue;
+                        _Restantes.Add(_Restante);
+                    }
                 }
                 rkey.Close();
-                // The remaining entries are read back and handed to Save_MRU_Project_List, which
-                // deletes and re-adds them. That call comes back here through
-                // Delete_All_MRU_Projects, and the chain stops only when the list read back is
-                // empty.
-                Save_MRU_Project_List(VS_Version,Get_MRU_List(VS_Version));
+                // The remaining entries are handed, with their stored text unchanged, to
+                // Save_MRU_Project_List, which deletes and re-adds them numbered from File1.
+                Save_MRU_Project_List(VS_Version,_Restantes);
                 return true;
             }
             catch (Exception)
@@ -386,17 +392,20 @@ namespace Visual_Studio_MRU_Editor
         }
 
         /// <summary>
-        /// The list is read once before the loop. The result of each delete is not checked.
+        /// Deletes every value of the key at once, without renumbering after each one. A missing
+        /// key gives false.
         /// </summary>
         public bool Delete_All_MRU_Projects(structVS_Version VS_Version)
         {
             //Elimina todos lo proyectos de la lista MRU.
             try
             {
-                foreach (structVS_MRU _project in Get_MRU_List(VS_Version))
+                RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation, true);
+                foreach (string ValueName in rkey.GetValueNames())
                 {
-                    Delete_MRU_Project(VS_Version, _project);
+                    rkey.DeleteValue(ValueName);
                 }
+                rkey.Close();
                 return true;
             }
             catch (Exception)
@@ -434,11 +443,12 @@ namespace Visual_Studio_MRU_Editor
         public bool Add_MRU_Project(structVS_Version VS_Version, structVS_MRU VS_Project)
         {
             //Se añade un proyecto en la siguiente posicion libre de la lista MRU.
+            RegistryKey rkey = null;
             try
             {
                 // The key is opened for writing before the duplicate check. A missing key makes
                 // the later calls throw, which returns false.
-                RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation, true);
+                rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation, true);
                 int intMaxFile=0;
                 int intCurrentValue = 0;
                 if (Project_MRU_Exist(VS_Version,VS_Project) == false)
@@ -446,7 +456,8 @@ namespace Visual_Studio_MRU_Editor
                     foreach (string CurrentValue in rkey.GetValueNames())
                     {
                         // Assumes every value name is "File" followed by an integer. Any other
-                        // name makes int.Parse throw, so nothing is added and false is returned.
+                        // name makes int.Parse throw, so nothing is added, the key is closed and
+                        // false is returned.
                         intCurrentValue = int.Parse(CurrentValue.Replace("File",""));
                         intMaxFile = intCurrentValue > intMaxFile ? intCurrentValue : intMaxFile;
                     };
@@ -457,6 +468,7 @@ namespace Visual_Studio_MRU_Editor
             } 
             catch (Exception) 
             {
+                if (rkey != null) { rkey.Close(); }
                 return false;
             }
         }
@@ -486,7 +498,8 @@ namespace Visual_Studio_MRU_Editor
     }
 
     /// <summary>
-    /// ProjectPath holds the expanded path cut at the first '|'. ProjectName is its file name.
+    /// From Get_MRU_List, ProjectPath holds the expanded path cut at the first '|'. ProjectName is
+    /// its file name.
     /// </summary>
     public struct structVS_MRU
     {

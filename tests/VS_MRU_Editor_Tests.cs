@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -115,16 +116,19 @@ namespace Visual_Studio_MRU_Editor.Tests
         }
 
         [Fact]
-        public void Delete_MRU_Project_removes_one_and_renumbers_the_rest()
+        public async Task Delete_MRU_Project_removes_one_and_renumbers_the_rest()
         {
-            //Al borrar el del medio, los otros dos quedan en File1 y File2.
-            Escribir_Key(VS2008, "/p/a.sln", "/p/b.sln", "/p/c.sln");
+            //Al borrar uno de veinte, los otros quedan en File1 a File19, sin que el borrado se cuelgue.
+            string[] rutas = Enumerable.Range(1, 20).Select(i => "/p/" + i + ".sln").ToArray();
+            Escribir_Key(VS2008, rutas);
             structVS_Version version = Version(VS2008);
-            structVS_MRU b = MRU_Manager.Get_MRU_List(version).Find(x => x.ProjectName == "b.sln");
-            Assert.True(MRU_Manager.Delete_MRU_Project(version, b));
+            structVS_MRU b = MRU_Manager.Get_MRU_List(version).Find(x => x.ProjectName == "2.sln");
+            Task<bool> borrado = Task.Run(() => MRU_Manager.Delete_MRU_Project(version, b));
+            Assert.Same(borrado, await Task.WhenAny(borrado, Task.Delay(TimeSpan.FromSeconds(10))));
+            Assert.True(await borrado);
             SortedDictionary<string, string> valores = Leer_Key(VS2008);
-            Assert.Equal(new[] { "File1", "File2" }, valores.Keys);
-            Assert.Equal(new[] { "/p/a.sln", "/p/c.sln" }, valores.Values.OrderBy(x => x));
+            Assert.Equal(Enumerable.Range(1, 19).Select(i => "File" + i).OrderBy(x => x), valores.Keys);
+            Assert.Equal(rutas.Where(x => x != "/p/2.sln").OrderBy(x => x), valores.Values.OrderBy(x => x));
         }
 
         [Fact]
