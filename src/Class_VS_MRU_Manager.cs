@@ -278,13 +278,11 @@ namespace Visual_Studio_MRU_Editor
             {
                 bool status = false;
                 RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation);
-                string ValueName;
                 string RegValue;
                 // Every value is checked, even after a match, so duplicates don't change the
                 // result.
-                foreach (string str in rkey.GetValueNames())
+                foreach (string ValueName in rkey.GetValueNames())
                 {
-                    ValueName=str;
                     RegValue = rkey.GetValue(ValueName).ToString();
                     if (RegValue == VS_Project.ProjectPath) { status=true; }
                 }
@@ -309,11 +307,9 @@ namespace Visual_Studio_MRU_Editor
             {
                 structVS_MRU _MRU_Project;
                 RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation);
-                string ValueName;
                 string RegValue;
-                foreach (string str in rkey.GetValueNames())
+                foreach (string ValueName in rkey.GetValueNames())
                 {
-                    ValueName = str;
                     RegValue = rkey.GetValue(ValueName).ToString();
                     _MRU_Project = new structVS_MRU();
                     // Variables are expanded first, then the first run of characters that are not
@@ -358,15 +354,13 @@ namespace Visual_Studio_MRU_Editor
             try
             {
                 RegistryKey rkey = Registry.CurrentUser.OpenSubKey(VS_Version.RegKeyLocation,true);
-                string ValueName;
                 string RegValue;
                 List<structVS_MRU> _Restantes = new List<structVS_MRU>();
                 structVS_MRU _Restante;
                 // GetValueNames returns an array, so deleting values inside the loop does not
                 // disturb the iteration.
-                foreach (string str in rkey.GetValueNames())
+                foreach (string ValueName in rkey.GetValueNames())
                 {
-                    ValueName = str;
                     RegValue = rkey.GetValue(ValueName).ToString();
                     if (VS_Project.ProjectPath == Regex.Match(Environment.ExpandEnvironmentVariables(RegValue), @"[^|]{1,}").Value)
                     {
