@@ -339,7 +339,7 @@ namespace Visual_Studio_MRU_Editor
             List<structVS_Version> Versiones=new List<structVS_Version>();
             foreach (structVS_Version x in Versiones_Visual_Studio)
             {
-                if (KeyExist(x.RegKeyLocation)) { Versiones.Add(x); };
+                if (KeyExist(x.RegKeyLocation)) { Versiones.Add(x); }
             }
             return Versiones;
         }
@@ -454,7 +454,7 @@ namespace Visual_Studio_MRU_Editor
                         // false is returned.
                         intCurrentValue = int.Parse(CurrentValue.Replace("File",""));
                         intMaxFile = intCurrentValue > intMaxFile ? intCurrentValue : intMaxFile;
-                    };
+                    }
                     rkey.SetValue("File" + (intMaxFile + 1).ToString(), VS_Project.ProjectPath);
                 }
                 rkey.Close();
